@@ -43,6 +43,7 @@ namespace QMFunctions
             {
                 PlayerID = latestID;
             }
+            reader.Close();
             DBConnector.PlayerDBConnection.Close();
         }
         public void SavePlayer()
@@ -75,8 +76,8 @@ namespace QMFunctions
             DataAdapter.SelectCommand = cmd;
             DataAdapter.Fill(PlayerDataTable);
             // With fewer than ten players, the first missing row throws and the catch ends the
-            // block: earlier fields are set, later ones keep their previous values (null before
-            // any fill).
+            // block: earlier fields are set, later ones stay null.
+            TopOne = TopTwo = TopThree = TopFour = TopFive = TopSix = TopSeven = TopEight = TopNine = TopTen = null;
             try
             {
                 TopOne = string.Format("Top One \n{0}\nScore: {1}", PlayerDataTable.Rows[0]["PlayerName"].ToString(), PlayerDataTable.Rows[0]["PlayerScore"].ToString());

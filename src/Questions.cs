@@ -29,22 +29,28 @@ namespace QMFunctions
 
         /// <summary>
         /// Picks uniformly among unanswered questions and stores how many remain in QuestionCount.
-        /// At least one must remain: with zero rows, Rows[0] throws.
+        /// At least one must remain: with zero rows, Rows[0] throws, and the connection is closed.
         /// </summary>
         public void GetRandomQuestionID()
         {
             DBConnector.QuestionsDBConnection.Open();
-            // Fill appends, so old IDs are cleared to keep them out of the draw.
-            DTable.Clear();
-            cmd = new SQLiteCommand("SELECT QuestionID FROM Questions WHERE MarkAsAnswered = @unAnswered");
-            cmd.Connection = DBConnector.QuestionsDBConnection;
-            cmd.Parameters.Add("@unAnswered", unAnswered);
-            DataAdapter.SelectCommand = cmd;
-            DataAdapter.Fill(DTable);
-            QuestionCount = DTable.Rows.Count;
-            int getRandomQuestionID = randomQuestions.Next(DTable.Rows.Count);
-            QuestionID = int.Parse(DTable.Rows[getRandomQuestionID]["QuestionID"].ToString());
-            DBConnector.QuestionsDBConnection.Close();
+            try
+            {
+                // Fill appends, so old IDs are cleared to keep them out of the draw.
+                DTable.Clear();
+                cmd = new SQLiteCommand("SELECT QuestionID FROM Questions WHERE MarkAsAnswered = @unAnswered");
+                cmd.Connection = DBConnector.QuestionsDBConnection;
+                cmd.Parameters.Add("@unAnswered", unAnswered);
+                DataAdapter.SelectCommand = cmd;
+                DataAdapter.Fill(DTable);
+                QuestionCount = DTable.Rows.Count;
+                int getRandomQuestionID = randomQuestions.Next(DTable.Rows.Count);
+                QuestionID = int.Parse(DTable.Rows[getRandomQuestionID]["QuestionID"].ToString());
+            }
+            finally
+            {
+                DBConnector.QuestionsDBConnection.Close();
+            }
         }
         public void GetQuestionAndAnswer()
         {
@@ -83,6 +89,7 @@ namespace QMFunctions
                 CorrectAnswer = reader["CorrectAnswer"].ToString();
                 SupportingVerse = reader["SupportingVerse"].ToString();
             }
+            reader.Close();
             DBConnector.QuestionsDBConnection.Close();
         }
 

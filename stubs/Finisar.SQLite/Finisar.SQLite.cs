@@ -70,6 +70,11 @@ namespace Finisar.SQLite
         {
             get { return reader[name]; }
         }
+
+        public void Close()
+        {
+            reader.Dispose();
+        }
     }
 
     public class SQLiteDataAdapter

@@ -40,6 +40,13 @@ namespace QMFunctions.Tests
             Assert.Equal("Top Three \nAnn\nScore: 4", players.TopThree);
             Assert.Null(players.TopFour);
             Assert.Null(players.TopTen);
+
+            players.ResetScoreBoard();
+            Save("Di", 1);
+            players.GetPLayerDetails();
+
+            Assert.Equal("Top One \nDi\nScore: 1", players.TopOne);
+            Assert.Null(players.TopTwo);
         }
 
         [Fact]

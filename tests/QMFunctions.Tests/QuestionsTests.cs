@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Xunit;
 
@@ -38,8 +39,7 @@ namespace QMFunctions.Tests
             }
 
             Assert.Throws<IndexOutOfRangeException>(() => questions.GetRandomQuestionID());
-            // The throw leaves the shared connection open.
-            DBConnector.QuestionsDBConnection.Close();
+            Assert.Equal(ConnectionState.Closed, DBConnector.QuestionsDBConnection.State);
         }
 
         [Fact]
