@@ -44,8 +44,8 @@ namespace QMFunctions
                 DataAdapter.SelectCommand = cmd;
                 DataAdapter.Fill(DTable);
                 QuestionCount = DTable.Rows.Count;
-                int getRandomQuestionID = randomQuestions.Next(DTable.Rows.Count);
-                QuestionID = int.Parse(DTable.Rows[getRandomQuestionID]["QuestionID"].ToString());
+                int randomIndex = randomQuestions.Next(DTable.Rows.Count);
+                QuestionID = int.Parse(DTable.Rows[randomIndex]["QuestionID"].ToString());
             }
             finally
             {
@@ -133,8 +133,8 @@ namespace QMFunctions
             cmd.Connection = DBConnector.QuestionsDBConnection;
             adapt.SelectCommand = cmd;
             adapt.Fill(dTable);
-            int getRandomIndex = randnums.Next(dTable.Rows.Count);
-            GetDidYouKnowID = int.Parse(dTable.Rows[getRandomIndex]["TextID"].ToString());
+            int randomIndex = randnums.Next(dTable.Rows.Count);
+            GetDidYouKnowID = int.Parse(dTable.Rows[randomIndex]["TextID"].ToString());
             cmd = new SQLiteCommand("SELECT Encouragement FROM DidYouKnow WHERE TextID = @id");
             cmd.Connection = DBConnector.QuestionsDBConnection;
             cmd.Parameters.Add("@id",GetDidYouKnowID);
